@@ -1,0 +1,30 @@
+using System;
+using System.Linq;
+using UnityEngine;
+
+// Starts the game as the example host does and plays it through the stand-in's frames.
+static class Play
+{
+	public static void Start()
+	{
+		Host.Reset();
+		Host.BuildScene = Scenes.Build;
+		Host.Load(Scenes.First);
+		Host.Frame();
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (int i = 0; i < Math.Max(1, Math.Round(seconds * 30)); i++)
+			Host.Frame();
+	}
+
+	public static void Click(float x, float y)
+	{
+		Host.Click(x, y);
+		Host.Frame();
+	}
+
+	public static T Find<T>() where T : Component => (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	public static Drawn Drawn(string look) => Host.Drawn.FirstOrDefault(d => d.look == look);
+}
