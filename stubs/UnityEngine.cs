@@ -233,10 +233,27 @@ namespace UnityEngine
 	{
 		public bool loop;
 		public AudioClip clip;
-		public float volume = 1;
-		public void Play() => Host.Print(string.Format(CultureInfo.InvariantCulture, "sound {0} at volume {1:0.###}{2}", clip?.name, volume, loop ? ", looping" : ""));
-		public void Stop() => Host.Print("sound stopped: " + clip?.name);
-		public void PlayOneShot(AudioClip clip) => Host.Print(string.Format(CultureInfo.InvariantCulture, "sound {0} at volume {1:0.###}", clip?.name, volume));
+		bool playing;
+		float level = 1;
+
+		// Kept within 0..1; a change is heard, and printed, while the source plays.
+		public float volume {
+			get => level;
+			set {
+				level = Math.Clamp(value, 0f, 1f);
+				if (playing)
+					Host.Print(string.Format(CultureInfo.InvariantCulture, "sound {0} now at volume {1:0.###}", clip?.name, level));
+			}
+		}
+
+		public void Play()
+		{
+			playing = true;
+			Host.Print(string.Format(CultureInfo.InvariantCulture, "sound {0} at volume {1:0.###}{2}", clip?.name, level, loop ? ", looping" : ""));
+		}
+
+		public void Stop() => playing = false;
+		public void PlayOneShot(AudioClip clip) => Host.Print(string.Format(CultureInfo.InvariantCulture, "sound {0} at volume {1:0.###}", clip?.name, level));
 	}
 
 	public class AnimationState
