@@ -167,6 +167,12 @@ public class PlayerController_Script : MonoBehaviour {
 							Zoom();
 						}
 
+						if(reloadBtnTexture_Normal.HitTest(touch.position))
+						{
+							reloadBtnTexture_Normal.texture = reloadBtnTextures[1];
+							StartCoroutine(reloadGun());
+						}
+
 				}
 				else if (touch.phase == TouchPhase.Ended)
 				{

@@ -31,7 +31,7 @@ public class TargetScripts : MonoBehaviour {
 	animateOnce = true;
 
 		// Records each target's starting x and y for the movement limits.
-		for (pos = 0; pos < targetsArray.Length - 1 ; pos++) {
+		for (pos = 0; pos < targetsArray.Length ; pos++) {
 			initPositionArray [pos] = targetsArray [pos].transform.position.x;
 			jumpPositionArray [pos] = targetsArray [pos].transform.position.y;
 
@@ -101,7 +101,7 @@ public class TargetScripts : MonoBehaviour {
 			}
 			yield return new WaitForSeconds (2);
 			for (int pos = 0; pos < MinimumEnemy; pos++) { //get back to starting position at all targets.
-				if (targetsArray [pos].transform.position.x > (initPositionArray [randNum] + 5)) {
+				if (targetsArray [pos].transform.position.x > (initPositionArray [pos] + 5)) {
 					Vector3 backPos = targetsArray [pos].transform.position;
 					backPos.x -= 0.3f;
 					targetsArray [pos].transform.position = backPos;
@@ -116,7 +116,7 @@ public class TargetScripts : MonoBehaviour {
 			yield return new WaitForSeconds (2);
 			
 			for (int pos = 0; pos < MinimumEnemy; pos++) { //get back to starting position at all targets.
-				if (targetsArray [pos].transform.position.y > (jumpPositionArray [randNum] - 10)) {
+				if (targetsArray [pos].transform.position.y > (jumpPositionArray [pos] - 10)) {
 					Vector3 backPos = targetsArray [pos].transform.position;
 					backPos.y -= 0.3f;
 					targetsArray [pos].transform.position = backPos;

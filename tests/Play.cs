@@ -13,6 +13,23 @@ static class Play
 		Host.Frame();
 	}
 
+	// From the start through the menu to a level's button, with the levels up to savedLevel unlocked.
+	public static PlayerController_Script Level(float x, float y, int savedLevel = 0)
+	{
+		Start();
+		PlayerPrefs.SetInt("currentlevel", savedLevel);
+		Click(460, 360);
+		Click(x, y);
+		Host.Frame();
+		return Find<PlayerController_Script>();
+	}
+
+	public static void Touch(float x, float y, TouchPhase phase)
+	{
+		Host.Touch(x, y, phase);
+		Host.Frame();
+	}
+
 	public static void Wait(float seconds)
 	{
 		for (int i = 0; i < Math.Max(1, Math.Round(seconds * 30)); i++)
