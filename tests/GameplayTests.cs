@@ -6,9 +6,6 @@ public class GameplayTests
 {
 	const float FireX = 900, FireY = 600, ReloadX = 900, ReloadY = 450, ZoomX = 60, ZoomY = 600;
 
-	static void LookAt(float x, float y, float z) =>
-		Camera.main.transform.rotation = Quaternion.LookRotation(new Vector3(x, y, z) - Camera.main.transform.position);
-
 	[Fact]
 	public void HeldFireScoresTheTargetWithPraiseUntilATouchAfterOneSecondAtTheFireRate()
 	{
@@ -46,18 +43,18 @@ public class GameplayTests
 	{
 		Play.Level(260, 300);
 		Timer.timer = 60;
-		LookAt(-6, 1, 10);
+		Play.LookAt(-6, 1, 10);
 		Play.Touch(FireX, FireY, TouchPhase.Stationary);
 		Assert.Equal("sound ground_Clip at volume 0.35", Host.Log.Last());
 		Play.Wait(0.2f);
-		LookAt(-6, -2, 10);
+		Play.LookAt(-6, -2, 10);
 		Play.Touch(FireX, FireY, TouchPhase.Stationary);
 		Assert.Equal("sound target_Clip at volume 0.35", Host.Log.Last());
 
 		int points = PlayerController_Script.scorepoints;
 		Play.Find<TargetScripts>().targetsArray[2].SetActive(true);
 		Play.Wait(0.2f);
-		LookAt(6, 1, 20);
+		Play.LookAt(6, 1, 20);
 		Play.Touch(FireX, FireY, TouchPhase.Stationary);
 		Assert.Equal(points + 30, PlayerController_Script.scorepoints);
 		Assert.Equal("Awosme", Play.Drawn("textstatestyle").text);
@@ -68,7 +65,7 @@ public class GameplayTests
 	{
 		var player = Play.Level(260, 300);
 		Timer.timer = 60;
-		LookAt(0, 50, 0);
+		Play.LookAt(0, 50, 0);
 		PlayerController_Script.currentMagzine_bulletsCount = 1;
 		Play.Touch(FireX, FireY, TouchPhase.Stationary);
 		Host.Frame();

@@ -30,6 +30,10 @@ static class Play
 		Host.Frame();
 	}
 
+	// The device's aiming: turns the player's camera to the point.
+	public static void LookAt(float x, float y, float z) =>
+		Camera.main.transform.rotation = Quaternion.LookRotation(new Vector3(x, y, z) - Camera.main.transform.position);
+
 	public static void Wait(float seconds)
 	{
 		for (int i = 0; i < Math.Max(1, Math.Round(seconds * 30)); i++)
