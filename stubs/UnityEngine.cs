@@ -21,7 +21,6 @@ namespace UnityEngine
 		internal N.Vector3 v => new N.Vector3(x, y, z);
 		internal static Vector3 From(N.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => From(a.v - b.v);
-		public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
 	}
 
 	public struct Quaternion
