@@ -431,7 +431,7 @@ namespace UnityEngine
 		public static void Click(float x, float y) => click = (x, y);
 		public static void Touch(float x, float y, TouchPhase phase) => touches.Add(new Touch { position = new Vector3(x, y, 0), phase = phase });
 		public static void Key(KeyCode key) => keys.Add(key);
-		public static IEnumerable<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
+		public static List<T> Active<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToList();
 
 		public static void SetScreen(int width, int height)
 		{
@@ -524,7 +524,7 @@ namespace UnityEngine
 		// A collider entering a trigger's sphere tells both objects once.
 		static void Triggers()
 		{
-			var colliders = Active<Collider>().ToList();
+			var colliders = Active<Collider>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
 					var (a, b) = (colliders[i], colliders[j]);
