@@ -44,6 +44,9 @@ public static class Scenes
 				field.SetValue(component, placeholder);
 			}
 		}
+		// The magazine that the inspector would give the script that `add` attaches.
+		if (component is PlayerRayCast rayCast)
+			rayCast.TotalBullets = 30;
 		return component;
 	}
 

@@ -94,9 +94,8 @@ public class LevelScript : MonoBehaviour {
 				Timer.timer = 6;
 				TargetScripts.MinimumEnemy = 1;
                
-            // Writes the chosen level into the same key that also feeds savedLevel, so picking a
-            // lower level overwrites the stored progress value.
-            PlayerPrefs.SetInt("currentlevel", currentlevel);
+            // The same key feeds savedLevel, so a lower level keeps the stored progress.
+            PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 				Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 				Handheld.StartActivityIndicator();
 				Debug.Log("mY current lEVEL :" + PlayerPrefs.GetInt("currentlevel", 0));
@@ -118,7 +117,7 @@ public class LevelScript : MonoBehaviour {
 				Timer.timer = 15;
 				TargetScripts.MinimumEnemy = 3;
 				
-				PlayerPrefs.SetInt("currentlevel", currentlevel);
+				PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 				startUpSoundController.SendMessage("playButtonSound");	//sound controller
 				Debug.Log("mY current lEVEL :" + PlayerPrefs.GetInt("currentlevel", 1));
 				Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
@@ -145,7 +144,7 @@ public class LevelScript : MonoBehaviour {
 				currentlevel=2;
 				Timer.timer = 25;
 				TargetScripts.MinimumEnemy = 5;
-				PlayerPrefs.SetInt("currentlevel", currentlevel);
+				PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 					
 				startUpSoundController.SendMessage("playButtonSound");	//sound controller
 				Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
@@ -163,7 +162,7 @@ public class LevelScript : MonoBehaviour {
 					currentlevel =3;
 					Timer.timer = 70;
 					TargetScripts.MinimumEnemy = 10;
-					PlayerPrefs.SetInt("currentlevel", currentlevel);
+					PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 					
 					
 					
@@ -186,7 +185,7 @@ public class LevelScript : MonoBehaviour {
 					currentlevel=4;
 					Timer.timer = 40;
 					TargetScripts.MinimumEnemy = 6;
-					PlayerPrefs.SetInt("currentlevel", currentlevel);
+					PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 					
 					
 					
@@ -211,7 +210,7 @@ public class LevelScript : MonoBehaviour {
 					Timer.timer = 45;
 					TargetScripts.MinimumEnemy = 8;
 					
-					PlayerPrefs.SetInt("currentlevel", currentlevel);
+					PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 				
 					
 						startUpSoundController.SendMessage("playButtonSound");	//sound controller
@@ -246,7 +245,7 @@ public class LevelScript : MonoBehaviour {
 					currentlevel=6;
 					Timer.timer = 60;
 					TargetScripts.MinimumEnemy = 12;
-					PlayerPrefs.SetInt("currentlevel", currentlevel);	
+					PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));	
 					
 						startUpSoundController.SendMessage("playButtonSound");	//sound controller
 					Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
@@ -269,7 +268,7 @@ public class LevelScript : MonoBehaviour {
 					currentlevel=7;
 					Timer.timer = 70;
 					TargetScripts.MinimumEnemy = 14;
-				PlayerPrefs.SetInt("currentlevel", currentlevel);
+				PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 						startUpSoundController.SendMessage("playButtonSound");	//sound controller
 					Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 					Handheld.StartActivityIndicator();
@@ -289,14 +288,12 @@ public class LevelScript : MonoBehaviour {
 			
 			if(savedLevel >=8){
 				
-				// The unlocked ninth level button sits at y 250 while its locked version sits at y
-				// 220, so the slot shifts when it unlocks.
-				if( GUI.Button(new Rect(630, 250,183 , 162), "" ,unlockninthlevel))
+				if( GUI.Button(new Rect(630, 220,183 , 162), "" ,unlockninthlevel))
 				{
 					currentlevel=8;
 					Timer.timer = 80;
 					TargetScripts.MinimumEnemy = 8;
-					PlayerPrefs.SetInt("currentlevel", currentlevel);
+					PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 				
 						startUpSoundController.SendMessage("playButtonSound");	//sound controller
 					Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
@@ -315,16 +312,14 @@ public class LevelScript : MonoBehaviour {
 			
 			
 			if(savedLevel >=9){
-				// The unlocked tenth level button sits at y 450 while its locked version sits at y
-				// 410.
-				if(GUI.Button(new Rect(170, 450,183 , 162), "" ,unlocktenlevel)){
+				if(GUI.Button(new Rect(170, 410,183 , 162), "" ,unlocktenlevel)){
 					
 					
 					
 					currentlevel=9;
 					Timer.timer = 70;
 					TargetScripts.MinimumEnemy = 10;
-					PlayerPrefs.SetInt("currentlevel", currentlevel);
+					PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 					
 					
 						startUpSoundController.SendMessage("playButtonSound");	//sound controller
@@ -346,7 +341,7 @@ public class LevelScript : MonoBehaviour {
 					currentlevel=10;
 					Timer.timer = 60;
 					TargetScripts.MinimumEnemy = 12;
-					PlayerPrefs.SetInt("currentlevel", currentlevel);
+					PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 					
 					
 						startUpSoundController.SendMessage("playButtonSound");	//sound controller
@@ -371,7 +366,7 @@ public class LevelScript : MonoBehaviour {
 					Timer.timer = 20;
 					TargetScripts.MinimumEnemy = 14;
 					
-					PlayerPrefs.SetInt("currentlevel", currentlevel);
+					PlayerPrefs.SetInt("currentlevel", Mathf.Max(currentlevel, savedLevel));
 						startUpSoundController.SendMessage("playButtonSound");	//sound controller
 					Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);
 					Handheld.StartActivityIndicator();

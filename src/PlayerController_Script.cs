@@ -178,6 +178,7 @@ public class PlayerController_Script : MonoBehaviour {
 				{
 					fireBtnTexture_Normal.texture = fireBtnTextures[0];
 					reloadBtnTexture_Normal.texture = reloadBtnTextures[0];
+					zoomBtnTexture_Normal.texture = zoomBtnTextures[0];
 				
 				
 				}
@@ -265,10 +266,10 @@ public class PlayerController_Script : MonoBehaviour {
 					textstate = true;
 						StartCoroutine(waitfortouch());
 				}
-				// Cleared so that one shot is handled once.
-				displayHitPrefab = false;
 				}
 		}
+			// Cleared so that one shot is handled once, even when the ray hits nothing.
+			displayHitPrefab = false;
 		StartCoroutine(checkIfGameIsOver()); //complete the level if scores are achieved
 		} // end of update function
 	

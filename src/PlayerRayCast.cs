@@ -30,6 +30,7 @@ public class PlayerRayCast : MonoBehaviour {
 			Debug.Log ("Fire Button " + fire + "noOfBullet " + noOfBullet);
 			// Cleared before the raycast starts, so one press gives one shot.
 			fire = false;
+			noOfBullet -= 1;
 			StartCoroutine (playerRayCast ());
 		}
 	}
@@ -39,7 +40,7 @@ public class PlayerRayCast : MonoBehaviour {
 		{
 			noOfBullet= TotalBullets;
 		}
-		if(GUI.Button(new Rect (Screen.width - 500 , Screen.height - 100, 100, 100), "Fire btn") )
+		if(GUI.Button(new Rect (Screen.width - 500 , Screen.height - 100, 100, 100), "Fire btn") && noOfBullet > 0)
 		{
 			fire = true;
 		}

@@ -83,6 +83,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float Infinity = float.PositiveInfinity;
+		public static int Max(int a, int b) => Math.Max(a, b);
 	}
 
 	public static class Random

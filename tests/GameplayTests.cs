@@ -43,6 +43,12 @@ public class GameplayTests
 	{
 		Play.Level(260, 300);
 		Timer.timer = 60;
+		Play.LookAt(0, 100, 0);
+		Play.Touch(FireX, FireY, TouchPhase.Stationary);
+		Play.LookAt(0, 1, 20);
+		Host.Frame();
+		Assert.True(Play.Find<TargetScripts>().targetsArray[0].active);
+		Play.Wait(0.2f);
 		Play.LookAt(-6, 1, 10);
 		Play.Touch(FireX, FireY, TouchPhase.Stationary);
 		Assert.Equal("sound ground_Clip at volume 0.35", Host.Log.Last());
@@ -212,7 +218,7 @@ public class GameplayTests
 	}
 
 	[Fact]
-	public void RisingTargetsKeepToTheirOwnRows()
+	public void MovingTargetsKeepToTheirOwnRowsAndColumns()
 	{
 		Play.Start();
 		PlayerPrefs.SetInt("currentlevel", 11);
@@ -225,5 +231,13 @@ public class GameplayTests
 		Assert.All(targets, t => Assert.True(t.active));
 		for (int i = 0; i < 14; i++)
 			Assert.InRange(targets[i].transform.position.y, 1 + 4 * (i / 7) - 10.3f, 1 + 4 * (i / 7) + 0.3f);
+
+		Play.Level(900, 400, savedLevel: 6);
+		Play.Click(260, 300);
+		Host.Frame();
+		targets = Play.Find<TargetScripts>().targetsArray;
+		Play.Wait(15);
+		for (int i = 0; i < 12; i++)
+			Assert.Equal(3 * (i % 7), targets[i].transform.position.x);
 	}
 }

@@ -84,6 +84,9 @@ public class MenuTests
 		Assert.Contains("sound buttonSound_Clip at volume 0.35", Host.Log);
 		Assert.Equal("GamePlayScene", Application.loadedLevelName);
 
+		Play.Level(260, 300, savedLevel: 4);
+		Assert.Equal(4, PlayerPrefs.GetInt("currentlevel"));
+
 		Play.Start();
 		Play.Click(460, 360);
 		Play.Click(100, 600);

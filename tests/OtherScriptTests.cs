@@ -35,11 +35,15 @@ public class OtherScriptTests
 		Assert.Equal(1, PlayerRayCast.score);
 		Assert.Equal("Not hit the target", Host.Log[^2]);
 
-		ray.TotalBullets = 12;
+		ray.TotalBullets = 1;
 		Play.Click(850, 700);
-		Host.Frame();
-		Assert.Equal("Total Bullets Are 12", Host.Log.Last(l => l.StartsWith("Total")));
+		Fire();
+		int shots = Host.Log.Count(l => l == "Called");
+		Fire();
+		Assert.Equal(shots, Host.Log.Count(l => l == "Called"));
+		Assert.Equal("Total Bullets Are 0", Host.Log.Last(l => l.StartsWith("Total")));
 
+		Play.Click(850, 700);
 		PlayerRayCast.score = 9;
 		dummy.SetActive(true);
 		Play.LookAt(-6, -2, 10);
