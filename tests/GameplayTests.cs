@@ -232,9 +232,11 @@ public class GameplayTests
 		for (int i = 0; i < 14; i++)
 			Assert.InRange(targets[i].transform.position.y, 1 + 4 * (i / 7) - 10.3f, 1 + 4 * (i / 7) + 0.3f);
 
-		Play.Level(900, 400, savedLevel: 6);
+		Play.Start();
+		PlayerPrefs.SetInt("currentlevel", 6);
+		Play.Click(460, 360);
+		Play.Click(900, 400);
 		Play.Click(260, 300);
-		Host.Frame();
 		targets = Play.Find<TargetScripts>().targetsArray;
 		Play.Wait(15);
 		for (int i = 0; i < 12; i++)
