@@ -16,14 +16,13 @@ public class cameraview : MonoBehaviour {
 	}
 	
 	void OnGUI(){
-		bool k =true;
 		if(GUI.Button(new Rect(Screen.width-50,Screen.height-550,109,92),zoombtn))
 		{
 			isZoomIn = !isZoomIn;
 		}
 		// The field of view is written on every GUI event, so the toggle state overrides any other
 		// setting: 30 zoomed, 60 normal.
-		if(isZoomIn==k)
+		if(isZoomIn==true)
 		{
 			Camera.main.fieldOfView=30;
 			print("zoom in");
