@@ -316,10 +316,10 @@ public class PlayerController_Script : MonoBehaviour {
 		// magazine becomes 30. A reserve of 10 puts 22 in the magazine and leaves 0.
 		if(totalBullets >= (maxBulletsPerMagzine - currentMagzine_bulletsCount)) {
 			totalBullets -= (maxBulletsPerMagzine-currentMagzine_bulletsCount);
-			currentMagzine_bulletsCount = currentMagzine_bulletsCount + (maxBulletsPerMagzine - currentMagzine_bulletsCount);
+			currentMagzine_bulletsCount = maxBulletsPerMagzine;
 		} else {
 			currentMagzine_bulletsCount = currentMagzine_bulletsCount + totalBullets;
-			totalBullets = totalBullets - totalBullets;
+			totalBullets = 0;
 		}
 		
 		// The magazine objects are swapped in step with the reload animation.
