@@ -108,7 +108,7 @@ public class PlayerController_Script : MonoBehaviour {
 		isReloading = false;
 		ifFiring = false;
 		isMoving = false;
-		currentMagzine_bulletsCount = 30;
+		currentMagzine_bulletsCount = maxBulletsPerMagzine;
 		totalBullets = 9000;
 		score = 0;
 	
@@ -430,7 +430,7 @@ public class PlayerController_Script : MonoBehaviour {
 		}
 		
 		if (other.tag == "bulletsKit"){
-			currentMagzine_bulletsCount = 30;
+			currentMagzine_bulletsCount = maxBulletsPerMagzine;
 			totalBullets = 90;
 		}
 	}

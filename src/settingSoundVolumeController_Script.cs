@@ -60,7 +60,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour {
 		GUI.skin.label.fontSize = 30;
 		
 		// Coordinates are in the 1024x768 layout, so this box covers the whole scaled screen.
-		GUI.Box (new Rect(0,0,1024,768), string.Empty, bgLayerStyle);
+		GUI.Box (new Rect(0,0,originalWidth,originalHeight), string.Empty, bgLayerStyle);
 		
 		GUI.Box (new Rect(250,200,480,170), string.Empty, musicbgStyle);
 		GUI.Box (new Rect(250,400,480,170), string.Empty, soundbgStyle);
