@@ -9,7 +9,7 @@ public class PlayerRayCast : MonoBehaviour {
 	int noOfBullet;
 	public int TotalBullets;
 	/// <summary>
-	/// Static, so it survives scene loads. Start and PositonChange reset it.
+	/// Static, so it survives scene loads. Start and checkIfGameIsOver reset it.
 	/// </summary>
 	public static int score;
 	public float totalTime = 90;
@@ -23,7 +23,7 @@ public class PlayerRayCast : MonoBehaviour {
 	}
 	// Update is called once per frame
 	public virtual void Update () {
-		PositonChange();
+		checkIfGameIsOver();
 		Debug.Log ("Total Bullets Are " + noOfBullet);
 		if (fire)
 		{	
@@ -74,7 +74,7 @@ public class PlayerRayCast : MonoBehaviour {
 	/// The goals are 10, 12, 14, 16 and 18 hits for levels 0–4. score is reset so the static value
 	/// does not trigger again after the scene loads.
 	/// </summary>
-	public void PositonChange()
+	public void checkIfGameIsOver()
 	{
 		if(score==10 && LevelScript.currentlevel == 0)
 		{
